@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class Scrolling : MonoBehaviour
+{
+	public Transform[] backgrounds;
+	private float[] parralaxScales;
+	public float smoothing = 1f;
+
+	private Transform cam;					// Reference to the main camera's transform
+	private Vector3 previousCamPos;			// The position of the camera in the previous frame
+
+	private void Awake ()
+	{
+		// Setting up the reference shortcut
+		cam = Camera.main.transform;
+	}
+
+	/// <summary>
+	/// Start runs after every Awake, so cam is already set; parralaxScales keeps one slot per
+	/// background, matched by index.
+	/// </summary>
+	void Start ()
+	{
+		// The previous frame had the current frame's camera position
+		previousCamPos = cam.position;
+		
+		parralaxScales = new float[backgrounds.Length];
+        for (int i = 0; i < backgrounds.Length; i++)
+        {
+        }
+	}
+
+	void Update ()
+	{
+		for(int i = 0; i < backgrounds.Length; i++)
+		{
+        }
+	}
+}
