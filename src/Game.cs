@@ -10,7 +10,8 @@ public class Game {
 	public bool GoldCount;							//Boolean that checks whether player can collect gold
 	public int Gold;										//Amount of coins collected
 	/// <summary>
-	/// This is the only field with a non-default start value; everything else starts false or 0.
+	/// This and tutorialShown are the only fields with a non-default start value; everything else
+	/// starts false or 0.
 	/// </summary>
 	public float coolDown = 300f;						//Cooldown for watching ads
 	public int Score;										//Game Score
@@ -73,7 +74,7 @@ public class Game {
 	public bool PlayersUnlocked;										//Boolean checkf if PlayersUnlocked has been met
 	public bool MusicIsMuted;											//Boolean that checks if music is muted
 	public bool Paused;														//Boolean that checks if the player paused
-	public bool tutorialShown;											//Boolean that checks if tutorial has been shown [Not Used]
+	public bool tutorialShown = true;								//Boolean that checks if the tutorial is still to be shown (a new player sees it until HideTut)
 
 
 	public Game (){}

@@ -60,6 +60,7 @@ public class GameManager : Singleton<GameManager>
         // Update until it is drawn again.
         PercentageChance();
         _currentStand = _standPrefab;
+        pC = player.GetComponent<PlayerController>();
         spawned = false;
 
         // Each stand takes the previous stand's x, a fixed height of -0.07 and an int offset of 10

@@ -1,5 +1,4 @@
 using GooglePlayGames;
-using GooglePlayGames.BasicApi;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -131,7 +130,7 @@ public class GameUI : MonoBehaviour
         // failed report is retried, and a save happens either way.
         if (Game.current.FiftyScored == false && Game.current.Score == 50)
         {
-            Social.ReportProgress("ACHIEVEMENT_SCORE_50", 100.0, (bool success) => {
+            Social.ReportProgress(GPGSIds.achievement_score_50_points, 100.0, (bool success) => {
             if (success == true)
             {
                     Game.current.FiftyScored = true;
@@ -141,7 +140,7 @@ public class GameUI : MonoBehaviour
         }
         if (Game.current.HundoScored == false && Game.current.Score == 100)
         {
-            Social.ReportProgress("ACHIEVEMENT_SCORE_100", 100.0, (bool success) => {
+            Social.ReportProgress(GPGSIds.achievement_score_100_points, 100.0, (bool success) => {
                 if (success == true)
                 {
                     Game.current.HundoScored = true;
@@ -160,7 +159,7 @@ public class GameUI : MonoBehaviour
             Game.current.playerTicker++;
             SaveLoad.SaveGame();
 
-            Social.ReportProgress("ACHIEVEMENT_UNLOCK_SPACEFORCE", 100.0, (bool success) => {
+            Social.ReportProgress(GPGSIds.achievement_unlock_space_force_lanverix, 100.0, (bool success) => {
             });
             
         }
@@ -168,7 +167,7 @@ public class GameUI : MonoBehaviour
         // callback runs.
         if (Game.current.playerTicker == 16)
         {
-            Social.ReportProgress("ACHIEVEMENT_ALL_PLAYERS", 100.0, (bool success) => {
+            Social.ReportProgress(GPGSIds.achievement_all_around_player, 100.0, (bool success) => {
                 Game.current.playerTicker++;
             });
         }
@@ -188,6 +187,7 @@ public class GameUI : MonoBehaviour
         tutPanel.SetActive(false);
         // False keeps the panel hidden on later Start calls.
         Game.current.tutorialShown = false;
+        SaveLoad.SaveGame();
     }
     //Restart the game.
     public void RestartGame()
@@ -200,9 +200,7 @@ public class GameUI : MonoBehaviour
 
     public void SetScoreText(int Score)
     {
-
-        
-
+        scoreText.text = string.Empty + Score;
     }
 
     //Add to score and set scoreText UI to the new score
@@ -351,11 +349,13 @@ public class GameUI : MonoBehaviour
     }
     public void MuteMusic()
     {
-        // Only the volume and the buttons change here; Start takes the button state from
-        // MusicIsMuted.
+        // The choice is recorded and saved as on the title screen, since Start takes the button
+        // state from MusicIsMuted.
         aS.volume = 0;
         musicButtOff.SetActive(true);
         musicButtonOn.SetActive(false);
+        Game.current.MusicIsMuted = true;
+        SaveLoad.SaveGame();
     }
 
     public void UnMuteMusic()
@@ -363,6 +363,8 @@ public class GameUI : MonoBehaviour
         aS.volume = 0.5f;
         musicButtOff.SetActive(false);
         musicButtonOn.SetActive(true);
+        Game.current.MusicIsMuted = false;
+        SaveLoad.SaveGame();
     }
     #endregion
 }

@@ -27,6 +27,9 @@ public class Scrolling : MonoBehaviour
 		parralaxScales = new float[backgrounds.Length];
         for (int i = 0; i < backgrounds.Length; i++)
         {
+            // The play runs along z with the depth along x, so the deeper a background the more it
+            // follows the camera.
+            parralaxScales[i] = backgrounds[i].position.x * -1;
         }
 	}
 
@@ -34,6 +37,10 @@ public class Scrolling : MonoBehaviour
 	{
 		for(int i = 0; i < backgrounds.Length; i++)
 		{
+            float parallax = (previousCamPos.z - cam.position.z) * parralaxScales[i];
+            Vector3 backgroundTargetPos = new Vector3(backgrounds[i].position.x, backgrounds[i].position.y, backgrounds[i].position.z + parallax);
+            backgrounds[i].position = Vector3.Lerp(backgrounds[i].position, backgroundTargetPos, smoothing * Time.deltaTime);
         }
+		previousCamPos = cam.position;
 	}
 }

@@ -35,9 +35,9 @@ public class Stand : MonoBehaviour {
     }
 
     public void MoveDistance(float distance) {
-        // Each call moves one screen width toward -Z over 0.5 s. The object is destroyed only if
-        // it then lies beyond -screenWidth.
-        transform.DOMoveZ(transform.position.z - screenWidth, 0.5f).OnComplete(CheckDestroy);
+        // Each call moves distance toward -Z over 0.5 s. The object is destroyed only if it then
+        // lies beyond -screenWidth.
+        transform.DOMoveZ(transform.position.z - distance, 0.5f).OnComplete(CheckDestroy);
     }
 
     void OnDestroy()

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Facebook.Unity;
 
 /// <summary>
 /// Keeps five stands in a chain along z and moves whichever one the player has left to the front of

@@ -1,11 +1,9 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using GooglePlayGames;
-using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine.SocialPlatforms;
 using GetSocialSdk.Core;
 using GetSocialSdk.Ui;
-using GooglePlayGames.BasicApi.Multiplayer;
 
 /// <summary>
 /// Trigger that follows the stick and records in Game.current.HitPlat whether the tipped stick

@@ -3,9 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
 using GooglePlayGames;
-using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine.SocialPlatforms;
-using GooglePlayGames.BasicApi;
 
 public class TitleUI : MonoBehaviour {
 

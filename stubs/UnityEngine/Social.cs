@@ -1,0 +1,47 @@
+// Stand-in for Unity's engine (UnityEngine): the Social API, which hands every call to the platform
+// set as Social.Active (Play Games, once it is activated).
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine
+{
+    public static class Social
+    {
+        public static ISocialPlatform Active { get; set; }
+
+        public static ILocalUser localUser { get { return Active.localUser; } }
+
+        public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+        {
+            Active.ReportProgress(achievementID, progress, callback);
+        }
+
+        public static void ReportScore(long score, string board, Action<bool> callback)
+        {
+            Active.ReportScore(score, board, callback);
+        }
+
+        public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
+    }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+    public interface ILocalUser
+    {
+        void Authenticate(Action<bool> callback);
+
+        bool authenticated { get; }
+    }
+
+    public interface ISocialPlatform
+    {
+        ILocalUser localUser { get; }
+
+        void ReportProgress(string achievementID, double progress, Action<bool> callback);
+
+        void ReportScore(long score, string board, Action<bool> callback);
+
+        void ShowAchievementsUI();
+    }
+}
