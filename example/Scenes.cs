@@ -101,7 +101,7 @@ public static class Scenes
             for (int k = 0; k < 2; k++)
             {
                 spawnPoints[i][k] = Make("spawnPoints" + (i + 1), stands[i].transform);
-                spawnPoints[i][k].transform.localPosition = new Vector3(0f, 2.5f, 0.4f + 0.2f * k);
+                spawnPoints[i][k].transform.localPosition = new Vector3(0f, 2.5f, 0.6f + 0.2f * k);
             }
         }
 

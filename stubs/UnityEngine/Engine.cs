@@ -21,7 +21,7 @@ namespace UnityEngine
         static readonly HashSet<string> logged = new HashSet<string>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static string pendingScene;
-        static bool building, mouseDown;
+        static bool building, mouseDown, inFrame;
         static Vector2? finger;
 
         public static string SceneName { get; private set; }
@@ -89,6 +89,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
+            inFrame = true;
             Time.Advance();
             Input.Advance(mouseDown, finger);
             Physics();
@@ -112,6 +113,7 @@ namespace UnityEngine
                 pendingScene = null;
                 LoadScene(name);
             }
+            inFrame = false;
         }
 
         internal static void RequestScene(string name) { pendingScene = name; }
@@ -163,6 +165,9 @@ namespace UnityEngine
             Call(b, "Awake");
         }
 
+        // What the host does between frames belongs to the next frame, as a click does in Unity.
+        static int ThisFrame { get { return Time.frameCount + (inFrame ? 0 : 1); } }
+
         // Calls a callback, public or private, declared on the script or a base class; an
         // exception is logged once for each script, callback and message, and the frame goes on.
         internal static void Call(MonoBehaviour b, string method, params object[] args)
@@ -201,9 +206,11 @@ namespace UnityEngine
 
         internal static void StopCoroutines(MonoBehaviour owner) { coroutines.RemoveAll(c => c.owner == (Object)owner); }
 
+        // A coroutine resumes the frame after the one it yielded in.
         static void Step(Coroutine c)
         {
-            if (!coroutines.Contains(c)) return;
+            if (!coroutines.Contains(c) || c.yieldedIn >= ThisFrame) return;
+            c.yieldedIn = ThisFrame;
             bool more = false;
             if (c.owner && c.owner.gameObject.activeInHierarchy)
             {

@@ -158,6 +158,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal int yieldedIn;
     }
 
     public class Transform : Component
