@@ -80,6 +80,7 @@ public static class Scenes
         // Backgrounds: a scrolling texture, and parallax layers behind the stands.
         Make("scrolling1").AddComponent<Renderer>().gameObject.AddComponent<scrolling1>();
         Scrolling scrolling = Make("Scrolling").AddComponent<Scrolling>();
+        scrolling.smoothing = 30f;
         scrolling.backgrounds = new[] { Place(Make("backgrounds"), new Vector3(-0.25f, 2f, 0f)), Place(Make("backgrounds"), new Vector3(-0.5f, 4f, 0f)) };
         Make("Background");
 

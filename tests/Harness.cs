@@ -53,7 +53,7 @@ public abstract class Harness : IDisposable
     }
 
     /// <summary>Main with the first character chosen and ready.</summary>
-    protected static PlayerController Play()
+    protected static PlayerController Chosen()
     {
         MainScene();
         Assert.True(Commands.Click("regButton"));
