@@ -27,8 +27,8 @@ public class Scrolling : MonoBehaviour
 		parralaxScales = new float[backgrounds.Length];
         for (int i = 0; i < backgrounds.Length; i++)
         {
-            // The play runs along z with the depth along x, so the deeper a background the more it
-            // follows the camera.
+            // The play runs along z and depth lies along x, so each background moves along z by the
+            // camera's movement times its depth, eased by smoothing.
             parralaxScales[i] = backgrounds[i].position.x * -1;
         }
 	}
