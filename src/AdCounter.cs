@@ -63,7 +63,7 @@ public class AdCounter : MonoBehaviour
             IsReady();
             Game.current.adCounter = 0;
             Game.current.coolDown = 300;
-            _button.interactable = true;
+            _button.interactable = IsReady();
             SaveLoad.SaveGame();
             textReady.enabled = true;
             textWaiting.enabled = false;

@@ -16,6 +16,7 @@ public class CameraShake : MonoBehaviour
     private float _timeAtCurrentFrame;
     private float _timeAtLastFrame;
     private float _fakeDelta;
+    private bool _shaking;
     public GameObject player;
 
     void Awake()
@@ -114,8 +115,11 @@ public class CameraShake : MonoBehaviour
 
     static public void Shake(float duration, float amount)
     {
-        // Recaptured on each call so the shake returns to wherever the camera sits now.
-        instance._originalPos = instance.gameObject.transform.localPosition;
+        // Recaptured on each call so the shake returns to wherever the camera sits now; a call
+        // during a shake keeps the running shake's origin, not a shaken position.
+        if (!instance._shaking)
+            instance._originalPos = instance.gameObject.transform.localPosition;
+        instance._shaking = true;
         // Stops a running shake so two coroutines never write the position at once.
         instance.StopAllCoroutines();
         instance.StartCoroutine(instance.cShake(duration, amount));
@@ -136,5 +140,6 @@ public class CameraShake : MonoBehaviour
         }
 
         transform.localPosition = _originalPos;
+        _shaking = false;
     }
 }

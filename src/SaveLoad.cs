@@ -172,8 +172,9 @@ public static class SaveLoad
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveGameBinder();
             FileStream load = File.Open(Application.persistentDataPath + "/SavedGame.dat", FileMode.Open);
-            Game g = (Game)bf.Deserialize(load);
-            load.Close();
+            Game g;
+            try { g = (Game)bf.Deserialize(load); }
+            finally { load.Close(); }
             Game.current.HitPlat = g.HitPlat;
             Game.current.Gold = g.Gold;
             Game.current.Score = g.Score;

@@ -58,8 +58,7 @@ public class SoundManager : Singleton<SoundManager> {
 
 	public void MakeGrowSound(){
 		mySources.clip = growSound;
-		// Looping stays on until StopGrowSound and applies to any clip this source plays
-		// meanwhile.
+		// Looping stays on until StopGrowSound or another clip is played.
 		mySources.loop = true;
 		mySources.Play ();
 	}
@@ -70,6 +69,7 @@ public class SoundManager : Singleton<SoundManager> {
 	}
 
 	private void MakeSound(){
+		mySources.loop = false;
 		mySources.Play ();
 	}
 

@@ -200,8 +200,8 @@ public class StandSpawner : MonoBehaviour {
 		}
 		
 		// The gem check needs pC and _playerGuy, and those are set only after a character flag has
-		// turned true.
-		if (!Game.current.gemIsSpawned) {
+		// turned true, so it waits until one has.
+		if (!Game.current.gemIsSpawned && _playerGuy != null) {
 			// Unity's Vector3 == is an approximate comparison, so the player counts as landed once
 			// it is within a very small distance of the stored target.
 			if (_playerGuy.transform.position == pC._targetTrans1) {

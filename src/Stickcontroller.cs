@@ -182,7 +182,8 @@ public class Stickcontroller : MonoBehaviour {
 		// Only one stand flag is handled per frame, and it is cleared once used. z is the stand's
 		// z plus its depth, for example z 4 with depth 2 gives 6. Each case sets its own stick
 		// flag and clears the previous one, and stand one clears stickFive to close the cycle.
-		if (_standOne){
+		// Stand one waits until a character, and so CC, exists.
+		if (_standOne && CC != null){
 
 			Vector3 pp = new Vector3(0f, -0.1005f , CC._one.transform.position.z + CC._one.transform.localScale.z);
 

@@ -7,7 +7,7 @@ public class PlayTests : Harness
     [Fact]
     public void Choosing_spawns_the_character_hides_the_chooser_switches_cameras_and_readies_after_a_quarter_second()
     {
-        MainScene();
+        Assert.DoesNotContain("Exception", Output(() => { MainScene(); Frames(5); }));
         Commands.Click("ToggleRight");
         Commands.Click("regButton");
         Assert.NotNull(GameObject.FindGameObjectWithTag("Player2"));
@@ -157,6 +157,10 @@ public class PlayTests : Harness
         Transform camera = Get("mainCam").transform;
         CameraShake.Shake(0.2f, 0.5f);
         Assert.NotEqual(Vector3.zero, camera.localPosition);
+        Frames(20);
+        Assert.Equal(Vector3.zero, camera.localPosition);
+        CameraShake.Shake(0.2f, 0.5f);
+        CameraShake.Shake(0.2f, 0.5f);
         Frames(20);
         Assert.Equal(Vector3.zero, camera.localPosition);
     }
