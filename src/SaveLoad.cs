@@ -201,6 +201,9 @@ public static class SaveLoad
             Game.current.PlayerSeventeen = g.PlayerSeventeen;
             Game.current.MusicIsMuted = g.MusicIsMuted;
             Game.current.tutorialShown = g.tutorialShown;
+            Game.current.FiftyScored = g.FiftyScored;
+            Game.current.HundoScored = g.HundoScored;
+            Game.current.playerTicker = g.playerTicker;
             Game.current.PlayerEighteen = g.PlayerEighteen;
             Game.current.PlayerEighteenOwn = g.PlayerEighteenOwn;
             Game.current.PlayerThreeOwn = g.PlayerThreeOwn;

@@ -35,6 +35,8 @@ public class PartsTests : Harness
         Game.current.BestScore = 42;
         Game.current.PlayerNineOwn = true;
         Game.current.MusicIsMuted = true;
+        Game.current.FiftyScored = true;
+        Game.current.playerTicker = 5;
         SaveLoad.SaveGame();
         Game.current = new Game();
         SaveLoad.LoadGame();
@@ -42,6 +44,8 @@ public class PartsTests : Harness
         Assert.Equal(42, Game.current.BestScore);
         Assert.True(Game.current.PlayerNineOwn);
         Assert.True(Game.current.MusicIsMuted);
+        Assert.True(Game.current.FiftyScored);
+        Assert.Equal(5, Game.current.playerTicker);
 
         using (FileStream file = File.Create(Application.persistentDataPath + "/SavedGame.dat"))
             new BinaryFormatter().Serialize(file, new System.Collections.ArrayList { 1 });
