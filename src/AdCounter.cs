@@ -60,10 +60,9 @@ public class AdCounter : MonoBehaviour
         // updates repeat each frame.
         if (Game.current.adCounter == 0)
         {
-            IsReady();
+            _button.interactable = IsReady();
             Game.current.adCounter = 0;
             Game.current.coolDown = 300;
-            _button.interactable = IsReady();
             SaveLoad.SaveGame();
             textReady.enabled = true;
             textWaiting.enabled = false;
