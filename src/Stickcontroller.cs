@@ -185,9 +185,7 @@ public class Stickcontroller : MonoBehaviour {
 		// Stand one waits until a character, and so CC, exists.
 		if (_standOne && CC != null){
 
-			Vector3 pp = new Vector3(0f, -0.1005f , CC._one.transform.position.z + CC._one.transform.localScale.z);
-
-			transform.position = pp;
+			transform.position = new Vector3(0f, -0.1005f , CC._one.transform.position.z + CC._one.transform.localScale.z);
 		
 			CC.stickOne = true;
 
@@ -199,9 +197,7 @@ public class Stickcontroller : MonoBehaviour {
 
 		else if (_standTwo){
 
-			Vector3 atc = new Vector3 (0f, -0.1005f, CC._two.transform.position.z + CC._two.transform.localScale.z);
-
-			transform.position = atc;
+			transform.position = new Vector3 (0f, -0.1005f, CC._two.transform.position.z + CC._two.transform.localScale.z);
 
 			CC.stickTwo = true;
 
@@ -213,9 +209,7 @@ public class Stickcontroller : MonoBehaviour {
 
 			else if (_standThree){
 
-			Vector3 pos = new Vector3(0f, -0.1005f, CC._three.transform.position.z + CC._three.transform.localScale.z);
-
-			transform.position = pos;
+			transform.position = new Vector3(0f, -0.1005f, CC._three.transform.position.z + CC._three.transform.localScale.z);
 
 			CC.stickThree = true;
 
@@ -226,10 +220,7 @@ public class Stickcontroller : MonoBehaviour {
 
 		else if (_standFour){
 
-			Vector3 us = new Vector3(0f, -0.1005f, CC._four.transform.position.z + CC._four.transform.localScale.z);
-
-
-			transform.position = us;
+			transform.position = new Vector3(0f, -0.1005f, CC._four.transform.position.z + CC._four.transform.localScale.z);
 
 			CC.stickFour = true;
 
@@ -240,9 +231,7 @@ public class Stickcontroller : MonoBehaviour {
 
 		else if (_standFive){
 
-			Vector3 big = new Vector3(0f, -0.1005f, CC._five.transform.position.z + CC._five.transform.localScale.z);
-
-			transform.position = big;
+			transform.position = new Vector3(0f, -0.1005f, CC._five.transform.position.z + CC._five.transform.localScale.z);
 
 			CC.stickFive = true;
 
