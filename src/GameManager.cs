@@ -172,7 +172,6 @@ public class GameManager : Singleton<GameManager>
     public void PercentageChance()
     {
         spawnChance = UnityEngine.Random.Range(.1f, 1f);
-        double result = Math.Round(spawnChance, 1);
     }
 
     /// <summary>

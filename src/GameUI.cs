@@ -228,7 +228,7 @@ public class GameUI : MonoBehaviour
     //Show invites view
     public void ShowFacebook()
     {
-        bool ready = GetSocialSdk.Ui.GetSocialUi.CreateInvitesView().Show();
+        GetSocialSdk.Ui.GetSocialUi.CreateInvitesView().Show();
     }
 
     public void CloseFbPanel()

@@ -15,7 +15,6 @@ public class Stand : MonoBehaviour {
     public void Reset()
     {
         float rightX = -screenWidth + this.GetComponent<BoxCollider>().size.z * transform.localScale.z / 2f;
-        float topY = -screenWidth + this.GetComponent<BoxCollider>().size.x * transform.localScale.x / 2f;
 
         transform.position = new Vector3(transform.position.x, transform.position.y, rightX);
     }
@@ -25,7 +24,6 @@ public class Stand : MonoBehaviour {
         // This puts the centre half a collider length, scaled, inside the -screenWidth/2 edge on
         // Z, so that end touches the edge.
         float rightX = -screenWidth / 2f + this.GetComponent<BoxCollider>().size.z * transform.localScale.z / 2f;
-        float topY = -screenWidth / 2f + this.GetComponent<BoxCollider>().size.x * transform.localScale.x / 2f;
 
         transform.DOMoveZ(rightX, 0.5f);
     }
