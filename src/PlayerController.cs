@@ -369,7 +369,7 @@ public class PlayerController : MonoBehaviour
 
     }
 
-    public void Player1()
+    public void StartWalking()
     {
         animator.SetBool("Walking", true);
     }

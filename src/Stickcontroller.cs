@@ -260,7 +260,7 @@ public class Stickcontroller : MonoBehaviour {
 
 			CC.isWalking = true;
 		
-			CC.Player1();
+			CC.StartWalking();
 		}
 
 		else if (transform.eulerAngles.x == rotationLimit && Game.current.HitPlat == false){
