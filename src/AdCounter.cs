@@ -19,7 +19,7 @@ public class AdCounter : MonoBehaviour
     public string zoneId;
 
     private const string Format3 = "#";
-    private const string Format4 = "##";
+    private const string SecondsFormat = "##";
 
     private float _cooldownTime;
     public float minutes;
@@ -45,7 +45,7 @@ public class AdCounter : MonoBehaviour
             _button.interactable = false;
             textReady.enabled = false;
             textWaiting.enabled = true;
-            textWaiting.text = ("Please Wait:" + Game.current.coolDown.ToString(Format4) + " Seconds For Video Ad");
+            textWaiting.text = ("Please Wait:" + Game.current.coolDown.ToString(SecondsFormat) + " Seconds For Video Ad");
         }
 
         // Once the cooldown reaches zero, the counter clears and the timer resets to 300 seconds
