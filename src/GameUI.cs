@@ -98,7 +98,7 @@ public class GameUI : MonoBehaviour
 
         Gold.text = string.Empty + Game.current.Gold;
         showingAd = false;
-        UnityEngine.Debug.Log("Die Count Is:" + Game.current.dieCount);
+        Debug.Log("Die Count Is:" + Game.current.dieCount);
     }
 
     private void Update()
