@@ -393,7 +393,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -469,17 +468,11 @@ namespace UnityEngine
 
     public class AsyncOperation
     {
-        public bool isDone { get { return false; } }
     }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name;
-    }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { EngineHost.RequestScene(sceneName); }
@@ -489,8 +482,6 @@ namespace UnityEngine.SceneManagement
             EngineHost.RequestScene(sceneName);
             return new AsyncOperation();
         }
-
-        public static Scene GetActiveScene() { return new Scene { name = EngineHost.SceneName }; }
     }
 }
 

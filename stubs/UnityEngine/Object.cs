@@ -44,14 +44,6 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type) { return EngineHost.FindObjectOfType(type); }
 
-        public static T FindObjectOfType<T>() where T : Object { return (T)EngineHost.FindObjectOfType(typeof(T)); }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            return (T)EngineHost.Instantiate(original, source.transform.position, source.transform.rotation);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return (T)EngineHost.Instantiate(original, position, rotation);
