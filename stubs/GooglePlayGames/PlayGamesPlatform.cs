@@ -52,8 +52,7 @@ namespace GooglePlayGames
 
         public void ShowLeaderboardUI(string leaderboardId)
         {
-            Scores.TryGetValue(leaderboardId, out long best);
-            Debug.Log("[Play Games stand-in] leaderboard " + leaderboardId + ": " + (Scores.ContainsKey(leaderboardId) ? best.ToString() : "no score"));
+            Debug.Log("[Play Games stand-in] leaderboard " + leaderboardId + ": " + (Scores.TryGetValue(leaderboardId, out long best) ? best.ToString() : "no score"));
         }
 
         public void ShowAchievementsUI()
